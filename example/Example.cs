@@ -227,13 +227,15 @@ public static class Example
 	{
 		var root = Go(null, "inventory");
 		var database = Add<InvDatabase>(root, "database");
-		foreach (var slot in new[] { InvBaseItem.Slot.Weapon, InvBaseItem.Slot.Shield, InvBaseItem.Slot.Body, InvBaseItem.Slot.Head, InvBaseItem.Slot.Weapon })
-			database.items.Add(new InvBaseItem { name = database.items.Count == 4 ? "Axe" : slot + "", slot = slot });
+		var slots = new[] { InvBaseItem.Slot.Weapon, InvBaseItem.Slot.Shield, InvBaseItem.Slot.Body, InvBaseItem.Slot.Head, InvBaseItem.Slot.Weapon };
+		foreach (string name in new[] { "Sword", "Shield", "Armor", "Helmet", "Axe" })
+			database.items.Add(new InvBaseItem { name = name, slot = slots[database.items.Count] });
 		var equipment = Add<InvEquipment>(root, "hero");
 		equipment.gameObject.AddComponent<EquipItems>().itemIDs = new[] { 0, 2, 3 };
 		Button(root, "equipRandomItem").AddComponent<EquipRandomItem>().equipment = equipment;
-		foreach (var slot in new[] { InvBaseItem.Slot.Weapon, InvBaseItem.Slot.Shield, InvBaseItem.Slot.Body, InvBaseItem.Slot.Head })
+		for (int i = 0; i < 4; i++)
 		{
+			var slot = slots[i];
 			var slotUI = Button(root, slot + "Slot").AddComponent<UIEquipmentSlot>();
 			slotUI.equipment = equipment;
 			slotUI.slot = slot;
@@ -248,8 +250,7 @@ public static class Example
 		Engine.scenes[PlayingData.loadingScene] = () => { SceneSwitch sceneSwitch; Label(Root(out sceneSwitch), "loading", "Loading..."); };
 		Engine.scenes["inventory"] = Inventory;
 		Application.LoadLevel(SceneSwitch.mainMenu);
-		Engine.Frame(step);
-		Engine.Frame(step);
+		while (Engine.Frame(step)) { }
 	}
 
 	static void Look(Transform t, string indent)
@@ -287,7 +288,8 @@ public static class Example
 		else if (words[0] == "offline" || words[0] == "online") Application.internetReachability = words[0] == "online" ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
 		else if (words[0] == "quit") Application.Quit();
 		else Console.WriteLine("commands: click PATH, slide PATH VALUE, key escape, wait SECONDS, look, load SCENE, offline, online, quit");
-		if (!Engine.quit) Engine.Frame(step);
+		// A frame follows each command, and another after each scene that it loads.
+		while (!Engine.quit && Engine.Frame(step)) Input.keyUp = null;
 		Input.keyUp = null;
 	}
 

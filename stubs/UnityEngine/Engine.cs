@@ -52,21 +52,25 @@ namespace UnityEngine
 			return all;
 		}
 
-		public static void Frame(float deltaTime)
+		// Runs one frame; true when it ended by loading a scene.
+		public static bool Frame(float deltaTime)
 		{
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			List<MonoBehaviour> all = Behaviours();
-			foreach (MonoBehaviour b in all) if (!b.started && Live(b)) { b.started = true; Call(b, "Start"); }
+			// Objects made by a Start get theirs in the same frame.
+			List<MonoBehaviour> all;
+			bool starting;
+			do
+			{
+				starting = false;
+				all = Behaviours();
+				foreach (MonoBehaviour b in all) if (!b.started && Live(b)) { b.started = starting = true; Call(b, "Start"); }
+			} while (starting);
 			foreach (MonoBehaviour b in all) if (b.started && Live(b)) Call(b, "Update");
 			foreach (MonoBehaviour b in all) if (b.started && Live(b)) Call(b, "LateUpdate");
 			foreach (var due in invokes.ToArray())
 				if (due.Item3 <= Time.time && invokes.Remove(due) && !due.Item1.destroyed) Call(due.Item1, due.Item2);
-			if (pending != null) Load();
-		}
-
-		static void Load()
-		{
+			if (pending == null) return false;
 			foreach (GameObject root in roots.ToArray()) Object.Destroy(root);
 			Application.loadedLevelName = pending;
 			pending = null;
@@ -74,6 +78,7 @@ namespace UnityEngine
 			scenes[Application.loadedLevelName]();
 			building = false;
 			foreach (GameObject root in roots.ToArray()) Wake(root);
+			return true;
 		}
 
 		internal static void Quit()
