@@ -27,9 +27,8 @@ namespace UnityEngine
 			GameObject go = o as GameObject;
 			if (go != null)
 			{
-				go.transform.parent = null;
-				Engine.roots.Remove(go);
 				foreach (Component c in go.GetComponentsInChildren<Component>(true)) c.destroyed = c.gameObject.destroyed = true;
+				go.transform.parent = null;
 			}
 			else
 			{
