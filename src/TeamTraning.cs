@@ -97,10 +97,10 @@ public class TeamTraning : MonoBehaviour {
 				propertyGetCount[i]=0;
 			for(int i=0;i<gainPropertyTmp;i++)
 			{
-				// Starting from a random stat, this steps to the next one with a nonzero count. It
-				// ends because the check above ensures at least one exists.
+				// Starting from a random stat, this steps to the next one with room left after the
+				// points already given. It ends because the gain is capped at the summed count.
 				int index=Random.Range(0,4);
-				while(PlayingData.toPropertyFullCount(index*2)==0)
+				while(PlayingData.toPropertyFullCount(index*2)-propertyGetCount[index]==0)
 					index=(index+1)%4;
 				propertyGetCount[index]++;
 			}
@@ -149,7 +149,7 @@ public class TeamTraning : MonoBehaviour {
 			for(int i=0;i<gainPropertyTmp;i++)
 			{
 				int index=Random.Range(0,4);
-				while(PlayingData.toPropertyFullCount(index*2+1)==0)
+				while(PlayingData.toPropertyFullCount(index*2+1)-propertyGetCount[index]==0)
 					index=(index+1)%4;
 				propertyGetCount[index]++;
 			}
