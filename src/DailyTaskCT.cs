@@ -51,7 +51,7 @@ public static int[] isDailyTaskGet=new int[6];
 		//a day reset once
 		//record when the task reset
 		dailyTaskTimeTip=long.Parse(PlayerPrefs.GetString(timeTipKey,"0"));
-		if(dailyTaskTimeTip==0 || DateTime.Now.Ticks/10000000-dailyTaskTimeTip>dayTimeCount)
+		if(dailyTaskTimeTip==0 || DateTime.Now.Ticks/TimeSpan.TicksPerSecond-dailyTaskTimeTip>dayTimeCount)
 		{
 			saveDailyTimeTip();
 			PlayingData.resetDailyTask();
@@ -61,7 +61,7 @@ public static int[] isDailyTaskGet=new int[6];
 	
 	private void saveDailyTimeTip()
 	{
-		dailyTaskTimeTip=DateTime.Now.Ticks/10000000;
+		dailyTaskTimeTip=DateTime.Now.Ticks/TimeSpan.TicksPerSecond;
 		PlayerPrefs.SetString(timeTipKey,dailyTaskTimeTip+"");
 	}
 	

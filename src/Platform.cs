@@ -31,7 +31,7 @@ public class Platform : MonoBehaviour
 
 	static long nowSeconds()
 	{
-		return DateTime.Now.Ticks/10000000;
+		return DateTime.Now.Ticks/TimeSpan.TicksPerSecond;
 	}
 
 	static int today()

@@ -115,9 +115,9 @@ public class TeamTraning : MonoBehaviour {
 
 			FourProperty.instance.setMyValue(true);
 
-			// Ticks are 100 ns each, so dividing by 10,000,000 gives whole seconds. Both the start
-			// time and the flag are saved so the cooldown survives a restart.
-			maleCountTime=System.DateTime.Now.Ticks/10000000;
+			// The start time is in whole seconds. Both the start time and the flag are saved so the
+			// cooldown survives a restart.
+			maleCountTime=System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond;
 			isMaleCounting=1;
 			PlayerPrefs.SetString(maleCountTimeKey,maleCountTime.ToString());
 			PlayerPrefs.SetInt(isMaleCountingKey,isMaleCounting);
@@ -164,7 +164,7 @@ public class TeamTraning : MonoBehaviour {
 
 			FourProperty.instance.setMyValue(false);
 
-			femaleCountTime=System.DateTime.Now.Ticks/10000000;
+			femaleCountTime=System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond;
 			isFemaleCounting=1;
 			PlayerPrefs.SetString(femaleCountTimeKey,femaleCountTime.ToString());
 			PlayerPrefs.SetInt(isFemaleCountingKey,isFemaleCounting);
@@ -178,19 +178,19 @@ public class TeamTraning : MonoBehaviour {
 	{
 		// This ends the male cooldown if it is running, otherwise the female one, never both in
 		// one call. It moves the start back so that elapsed time equals countTime.
-		float dis=countTime-(System.DateTime.Now.Ticks/10000000-maleCountTime);
+		float dis=countTime-(System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond-maleCountTime);
 		if(dis>0)
 		{
 			maleTrainWord.text=trainWords;
-			maleCountTime=System.DateTime.Now.Ticks/10000000-(long)countTime;
+			maleCountTime=System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond-(long)countTime;
 			PlayerPrefs.SetString(maleCountTimeKey,""+maleCountTime);
 			return;
 		}
-		dis=countTime-(System.DateTime.Now.Ticks/10000000-femaleCountTime);
+		dis=countTime-(System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond-femaleCountTime);
 		if(dis>0)
 		{
 			femaleTrainWord.text=trainWords;
-			femaleCountTime=System.DateTime.Now.Ticks/10000000-(long)countTime;
+			femaleCountTime=System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond-(long)countTime;
 			PlayerPrefs.SetString(femaleCountTimeKey,""+femaleCountTime);
 			return;
 		}
@@ -243,7 +243,7 @@ public class TeamTraning : MonoBehaviour {
 	{
 		// dis is the number of seconds left, for example 125 shows "02:05". Only a negative value
 		// restores "Train", so exactly zero shows "00:00".
-		float dis=countTime-(System.DateTime.Now.Ticks/10000000-dataTime);
+		float dis=countTime-(System.DateTime.Now.Ticks/System.TimeSpan.TicksPerSecond-dataTime);
 		if(dis<0)
 		{
 			displayLabel.text=trainWords;

@@ -42,7 +42,7 @@ public class EnergyTests : Play
 	public void EnergyRegrowsForTheTimeAwayAfterARestart()
 	{
 		string prefs = Path.GetTempFileName();
-		File.WriteAllText(prefs, "energyNumber\t10\nplatformQuitTime\t" + (DateTime.Now.Ticks / 10000000 - 600) + "\n");
+		File.WriteAllText(prefs, "energyNumber\t10\nplatformQuitTime\t" + (DateTime.Now.Ticks / TimeSpan.TicksPerSecond - 600) + "\n");
 		var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Game.dll")) { RedirectStandardInput = true, RedirectStandardOutput = true };
 		start.Environment["PLAYERPREFS"] = prefs;
 		using (Process game = Process.Start(start))

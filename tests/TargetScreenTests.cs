@@ -54,7 +54,7 @@ public class TargetScreenTests : Play
 	[Fact]
 	public void DailyTasksShowCountsPayWhenDoneAndSortReadyInProgressCollected()
 	{
-		PlayerPrefs.SetString("dailyTaskTimeTip", DateTime.Now.Ticks / 10000000 + "");
+		PlayerPrefs.SetString("dailyTaskTimeTip", DateTime.Now.Ticks / TimeSpan.TicksPerSecond + "");
 		PlayerPrefs.SetInt("dailyTaskCount4", 1);
 		StartWithGuidesDone();
 		Assert.Equal("4 10 11 12 13 15", Rows());
@@ -71,7 +71,7 @@ public class TargetScreenTests : Play
 	[Fact]
 	public void DailyTasksResetAfterADay()
 	{
-		PlayerPrefs.SetString("dailyTaskTimeTip", DateTime.Now.Ticks / 10000000 - 24 * 60 * 60 - 1 + "");
+		PlayerPrefs.SetString("dailyTaskTimeTip", DateTime.Now.Ticks / TimeSpan.TicksPerSecond - 24 * 60 * 60 - 1 + "");
 		PlayerPrefs.SetInt("dailyTaskCount4", 1);
 		PlayerPrefs.SetInt("dailyTaskGetKey4", 1);
 		StartWithGuidesDone();
