@@ -15,13 +15,13 @@ public class widgetAdapt : MonoBehaviour {
 	{
 		// This is screen width at a 480-tall reference, for example 1280x720 gives 853. Sizes
 		// below scale by 853/800 with integer truncation.
-		int screenHeightNow=Screen.width*screenHeight/Screen.height;
+		int screenWidthNow=Screen.width*screenHeight/Screen.height;
 		currentWidget=GetComponent<UIWidget>();
 		currentSprite=GetComponent<UISprite>();
 		if(currentWidget!=null)
 		{
-			currentWidget.height=currentWidget.height*screenHeightNow/screenWidth;
-			currentWidget.width=currentWidget.width*screenHeightNow/screenWidth;
+			currentWidget.height=currentWidget.height*screenWidthNow/screenWidth;
+			currentWidget.width=currentWidget.width*screenWidthNow/screenWidth;
 		}
 
 		// This needs a UIPanel three levels up and a UIWidget on the parent.
