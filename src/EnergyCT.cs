@@ -30,8 +30,8 @@ public class EnergyCT : MonoBehaviour
 		
 		if(currentEnergyNum<maxEnergy)
 		{
-			float temp=Platform.offLineTimeEnergy/oneEnergyTime;
-			currentEnergyNum = currentEnergyNum+temp>maxEnergy ? maxEnergy : currentEnergyNum+temp;
+			float offLineEnergy=Platform.offLineTimeEnergy/oneEnergyTime;
+			currentEnergyNum = currentEnergyNum+offLineEnergy>maxEnergy ? maxEnergy : currentEnergyNum+offLineEnergy;
 			Platform.offLineTimeEnergy=0;
 		}
 		
@@ -62,8 +62,8 @@ public class EnergyCT : MonoBehaviour
 			//----compute energy
 			if (currentEnergyNum<maxEnergy)
 			{
-				float temp=Platform.offLineTimeEnergy/oneEnergyTime;
-				currentEnergyNum = currentEnergyNum+temp>maxEnergy ? maxEnergy : currentEnergyNum+temp;
+				float offLineEnergy=Platform.offLineTimeEnergy/oneEnergyTime;
+				currentEnergyNum = currentEnergyNum+offLineEnergy>maxEnergy ? maxEnergy : currentEnergyNum+offLineEnergy;
 			}
 			Platform.offLineTimeEnergy=0;
 		}
@@ -73,8 +73,8 @@ public class EnergyCT : MonoBehaviour
 		//---------
 		if(currentEnergyNum<maxEnergy)
 		{
-			float temp2=(maxEnergy-currentEnergyNum)*oneEnergyTime-Time.deltaTime;
-			float showTime=temp2%oneEnergyTime;
+			float timeToFull=(maxEnergy-currentEnergyNum)*oneEnergyTime-Time.deltaTime;
+			float showTime=timeToFull%oneEnergyTime;
 			currentEnergyNum+=(Time.deltaTime/oneEnergyTime);
 			
 			if(energySlider !=null)
@@ -93,16 +93,14 @@ public class EnergyCT : MonoBehaviour
 	
 	void energyPlusButtonClick(GameObject button)
 	{
-		int perData=(int)(maxEnergy-currentEnergyNum);
-
-        int tempData = perData + 1;
+		int tempPrice=(int)(maxEnergy-currentEnergyNum)+1;
 
 		if(maxEnergy-currentEnergyNum==0)
 		{
 			return;
 		}
 		
-		if(PlayingData.getMyDiamond()<tempData)
+		if(PlayingData.getMyDiamond()<tempPrice)
 		{
             if (MainButtonClick.instance) {
                 MainButtonClick.instance.diamondStoreUI.SetActiveRecursively(true);
