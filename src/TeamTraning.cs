@@ -77,7 +77,7 @@ public class TeamTraning : MonoBehaviour {
 		// the time left, so clicks are ignored.
 		if(maleTrainWord.text.Equals(trainWords))
 		{
-			float propertyCount=0;
+			int propertyCount=0;
 			for(int i=0;i<4;i++)
 				propertyCount+=PlayingData.toPropertyFullCount(i*2);
 			// If all four counts are zero, nothing is charged and nothing is trained.
@@ -91,10 +91,8 @@ public class TeamTraning : MonoBehaviour {
 			PlayingData.saveMyCoin(PlayingData.getMyCoin()-coinPay);
 			// Random.Range with ints excludes the top value, so this yields 1 to 3. The result is
 			// capped at the summed count.
-			int gainPropertyTmp=Mathf.Min(Random.Range(1,4),(int)propertyCount);
+			int gainPropertyTmp=Mathf.Min(Random.Range(1,4),propertyCount);
 			int[] propertyGetCount={0,0,0,0};
-			for(int i=0;i<4;i++)
-				propertyGetCount[i]=0;
 			for(int i=0;i<gainPropertyTmp;i++)
 			{
 				// Starting from a random stat, this steps to the next one with room left after the
@@ -131,7 +129,7 @@ public class TeamTraning : MonoBehaviour {
 	{
 		if(femaleTrainWord.text.Equals(trainWords))
 		{
-			float propertyCount=0;
+			int propertyCount=0;
 			for(int i=0;i<4;i++)
 				propertyCount+=PlayingData.toPropertyFullCount(i*2+1);
 			if(propertyCount==0)
@@ -142,10 +140,8 @@ public class TeamTraning : MonoBehaviour {
 				return;
 			}
 			PlayingData.saveMyCoin(PlayingData.getMyCoin()-coinPay);
-			int gainPropertyTmp=Mathf.Min(Random.Range(1,4),(int)propertyCount);
+			int gainPropertyTmp=Mathf.Min(Random.Range(1,4),propertyCount);
 			int[] propertyGetCount={0,0,0,0};
-			for(int i=0;i<4;i++)
-				propertyGetCount[i]=0;
 			for(int i=0;i<gainPropertyTmp;i++)
 			{
 				int index=Random.Range(0,4);
