@@ -268,7 +268,7 @@ public class MainButtonClick : MonoBehaviour
 	{
 		wifiLessUI.SetActiveRecursively(false);
 	}
-	#region ¾«Áé½çÃæ°´Å¥
+	#region Menu buttons
 	
 	void saleButtonClick(GameObject button)
 	{
