@@ -377,7 +377,7 @@ public class MainButtonClick : MonoBehaviour
 	
 	public void toPlaySence(GameObject button)
 	{	
-		string objName=(button.gameObject).name;
+		string objName=button.name;
 		float useData=2.0f;
 		
 		if(EnergyCT.useEnergy(useData) )
