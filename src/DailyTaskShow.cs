@@ -15,7 +15,7 @@ public class DailyTaskShow : MonoBehaviour
 	private string jinbi="jinbi";
 	private string baoshi="baoshi";
 	
-	private float myScreenWidth=0.98f;
+	private float panelWidthRatio=0.98f;
 	private UISprite currentSprite;
 	private UIPanel myParentPanel;
 	
@@ -60,7 +60,7 @@ public class DailyTaskShow : MonoBehaviour
 	{
 		if(currentSprite !=null)
 		{
-			currentSprite.width=(int)(myParentPanel.baseClipRegion.z * myScreenWidth);
+			currentSprite.width=(int)(myParentPanel.baseClipRegion.z * panelWidthRatio);
 		}
 	}
 	
